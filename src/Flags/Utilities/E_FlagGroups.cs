@@ -1,0 +1,90 @@
+namespace elmeTia.Dictionary.Flags.Utilities
+{
+    /// <summary>
+    /// Flag groups are numbered from 1, so zero has no member and a default-initialised value is
+    /// unnamed.
+    /// </summary>
+    public enum E_FlagGroups
+    {
+        Settlements = 1,
+        Payments = 2,
+        RachunkiDoUmowCP = 3,
+        SalesInvoices =4,
+        SalesReturns = 5,
+        RetailSales = 6,
+        RetailReturns = 7,
+        SalesOrders = 8,
+        PurchaseOrders = 9,
+        PurchaseInvoice = 10,
+        PurchaseReturns = 11,
+        WarehouseShipments = 12,
+        WarehouseReceipt = 13,
+        Receipts = 14,
+        BankOperations = 15,
+        Compensations = 16,
+        SpecialOffers = 17,
+        Customers = 18,
+        Products = 19,
+        Institutions = 20,
+        Partners = 21,
+        FixedAssets = 22,
+        TaxReturn = 23,
+        DeklaracjeZUS = 24,
+        AccountPlan = 25,
+        KartotekiPowiazane = 26,
+        DekretacjaIKsiegowanie = 27,
+        VATSales = 28,
+        VATPurchases = 29,
+        FixedAssetsOperations = 30,
+        SchematyImportuIDekretacji = 31,
+        EwidencjaOsobowa = 32,
+        EmploymentContracts = 33,
+        CivilLawAgreements = 34,
+        /// <summary>
+        /// 35 and 66 are skipped in this list; no group has those numbers.
+        /// </summary>
+        EwidencaAkordow = 36,
+        EwidencjaProwizji = 37,
+        EwidencjaNaliczenIPotracen = 38,
+        ZFSS = 39,
+        SkladnikiPlacowe = 40,
+        ZestawyPlacowe = 41,
+        DefinicjeListyPlac = 42,
+        Calendars = 43,
+        Dzialania = 44,
+        SalesChances = 45,
+        EwidencjaPotracenKomorniczych =46,
+        DocumentsLibrary = 47,
+        Zlecenia = 48,
+        KartyKosztowWynagrodzen = 49,
+        Inwentaryzacja = 50,
+        KorektyKosztow = 51,
+        KPiR = 52,
+        NotyKorygujace = 53,
+        AutomatyKsiegowe = 54,
+        WyciagiBankowe = 55,
+        FakturyWewnetrzne = 56,
+        Messages = 57,
+        RaportKasowy = 58,
+        KorektyKosztowDostawy =59,
+        KorektyFakturWewnetrznych = 60,
+        Rozliczenia = 61,
+        KosztyEksploatacjiPojazdow = 62,
+        RozliczeniaMiedzyokresoweKosztow = 63,
+        PromocjeRozszerzone = 64,
+        ZPiK = 65,
+        CennikiRozszerzone = 67,
+        Cesje = 68,
+        Zasoby = 69,
+        RaportyFiskalne = 70,
+        DeklaracjeGUSiPFRON = 71,
+        CelePrzetwarzania = 72,
+        RejestrCzynnosciPrzetwarzania = 73,
+        ZamowienieMiedzymagazynowe = 74,
+        /// <summary>
+        /// The trailing comma after the last member is allowed in C# and lets a new group be
+        /// appended without touching this line.
+        /// </summary>
+        DeklaracjePPK = 75,
+    }
+}
