@@ -57,6 +57,11 @@ namespace elmeTia.Dictionary.Dictionary.Entity
         /// Not set in SetDefault, so it keeps the int default of 0.
         /// </summary>
         public int Int1 { get; set; }
+        public int Int2 { get; set; }
+        public int Int3 { get; set; }
+        public int Int4 { get; set; }
+        public int Int5 { get; set; }
+        public int Int6 { get; set; }
         public string Text1 { get; set; }
         public string Text2 { get; set; }
         public string Text3 { get; set; }

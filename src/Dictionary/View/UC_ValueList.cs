@@ -6,6 +6,7 @@ using System;
 using elmeTia.Dictionary.Dictionary.Utilities;
 using elmeTia.Dictionary.Dictionary.Utilities.Resource;
 using elmeTia.Dictionary.Properties;
+using elmeTia.Utilities;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Collections.Generic;

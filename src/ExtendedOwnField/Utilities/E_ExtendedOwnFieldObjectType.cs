@@ -149,8 +149,12 @@ namespace elmeTia.Dictionary.ExtendedOwnField.Utilities
         FakturaVatSprzedazy = -2,
         FakturaVatZakupu = -1,
         /// <summary>
-        /// Positive values start here; zero has no member, so a default-initialised field of this
-        /// type holds an unnamed value.
+        /// No object type is set; a default-initialised field of this type holds None, and the
+        /// extended-field lookup refuses to load for it.
+        /// </summary>
+        None = 0,
+        /// <summary>
+        /// Positive values start here.
         /// </summary>
         DokumentObrotowy = 1,
         DokumentKasowy = 2,
