@@ -704,9 +704,8 @@ namespace elmeTia.Dictionary.Dictionary.Business
 				tempConnection.Open();
 
 				tempDictionaryIdParameter.Value = vrpDictionaryId;
-				// Convert.ToByte throws OverflowException for a type value outside 0 to 255. The
-				// byte is then sent through an Int parameter.
-				tempDictionaryTypeParameter.Value = Convert.ToByte(vrpDictionaryType);
+				// The type goes as the int it is declared as, so types above 255 (201, 401) pass.
+				tempDictionaryTypeParameter.Value = Convert.ToInt32(vrpDictionaryType);
 				tempDictionarySymbolParameter.Value = vrpSymbol;
 
 				// ExecuteNonQuery is enough here, because the answer comes back in the output
@@ -744,9 +743,7 @@ namespace elmeTia.Dictionary.Dictionary.Business
 			tempDictionarySymbolCheckCommand.Parameters.Add(tempDictionaryExistsParameter);
 
 			tempDictionaryIdParameter.Value = vrpDictionaryId;
-			// The same 0 to 255 range applies here, because ToByte throws for any other enum
-			// value.
-			tempDictionaryTypeParameter.Value = Convert.ToByte(vrpDictionaryType);
+			tempDictionaryTypeParameter.Value = Convert.ToInt32(vrpDictionaryType);
 			tempDictionarySymbolParameter.Value = vrpSymbol;
 
 			tempDictionarySymbolCheckCommand.ExecuteNonQuery();

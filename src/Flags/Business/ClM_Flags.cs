@@ -71,11 +71,9 @@ namespace elmeTia.Dictionary.Flags.Business
                   mflRetFlag.Title = Convert.ToString(mflSqlReader["flg_Text"]);
                }
 
-               // This column also writes to Number, so when flg_IdGrupy is not NULL it overwrites
-               // the value read from flg_Numer.
                if (mflSqlReader["flg_IdGrupy"] != DBNull.Value)
                {
-                  mflRetFlag.Number = Convert.ToInt32(mflSqlReader["flg_IdGrupy"]);
+                  mflRetFlag.GroupId = Convert.ToInt32(mflSqlReader["flg_IdGrupy"]);
                }
 
                if (mflSqlReader["flg_Domyslna"] != DBNull.Value)
@@ -144,10 +142,9 @@ namespace elmeTia.Dictionary.Flags.Business
                         mflRetFlag.Title = Convert.ToString(mflSqlReader["flg_Text"]);
                      }
 
-                     // Like the other overload, this column overwrites Number when it is not NULL.
                      if (mflSqlReader["flg_IdGrupy"] != DBNull.Value)
                      {
-                        mflRetFlag.Number = Convert.ToInt32(mflSqlReader["flg_IdGrupy"]);
+                        mflRetFlag.GroupId = Convert.ToInt32(mflSqlReader["flg_IdGrupy"]);
                      }
 
                      if (mflSqlReader["flg_Domyslna"] != DBNull.Value)
@@ -224,10 +221,9 @@ namespace elmeTia.Dictionary.Flags.Business
                   mflRetFlag.Title = Convert.ToString(mflSqlReader["flg_Text"]);
                }
 
-               // Here too flg_IdGrupy overwrites the Number taken from flg_Numer.
                if (mflSqlReader["flg_IdGrupy"] != DBNull.Value)
                {
-                  mflRetFlag.Number = Convert.ToInt32(mflSqlReader["flg_IdGrupy"]);
+                  mflRetFlag.GroupId = Convert.ToInt32(mflSqlReader["flg_IdGrupy"]);
                }
 
                if (mflSqlReader["flg_Domyslna"] != DBNull.Value)
