@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
-# Builds everything, starts PostgreSQL and the SQL Server stand-in on loopback, and runs the tests
-# under Mono: ./run.sh test
+# Builds everything, starts PostgreSQL and the SQL Server stand-in on loopback, then runs the tests
+# (./run.sh test) or the example with its data (./run.sh example) under Mono.
 set -euo pipefail
 cd "$(dirname "$0")"
 root=$PWD
@@ -10,7 +10,9 @@ sql_port=14330
 
 dotnet build elmeTia.Dictionary.slnx -nologo -v q
 
-# The controls need a display: use the one set, or a virtual one.
+# The controls need a display: use the one set, or a virtual one. Mono's X11 input method
+# support crashes on some key presses under Debian, so it is turned off.
+export MONO_WINFORMS_XIM_STYLE=disabled
 display() { if [ -n "${DISPLAY:-}" ]; then "$@"; else xvfb-run -a "$@"; fi; }
 
 # initdb refuses to run as root: as root, the database runs as the user postgres.
@@ -48,5 +50,10 @@ case "${1:-test}" in
     runner=$(ls "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
     display mono "$runner" "$root/tests/bin/Debug/net48/elmeTia.Dictionary.Tests.dll"
     ;;
-  *) echo "usage: $0 [test]" >&2; exit 2 ;;
+  example)
+    start_services
+    psql -h 127.0.0.1 -p "$pg_port" -U postgres -d elmetia -q -v ON_ERROR_STOP=1 -f db/example.sql
+    display mono "$root/example/bin/Debug/net48/elmeTia.Dictionary.Example.exe"
+    ;;
+  *) echo "usage: $0 [test|example]" >&2; exit 2 ;;
 esac

@@ -43,10 +43,10 @@ namespace elmeTia.Dictionary.Tests
             return "S" + NewId();
         }
 
-        public static ClE_Dictionary NewDictionary(DictionaryType vrpType, bool vrpTranslated = false)
+        public static ClE_Dictionary NewDictionary(DictionaryType vrpType, bool vrpTranslated = false, int vrpProgramId = 0)
         {
             ClE_Dictionary vrnDictionary = new ClE_Dictionary(vrpType) { Symbol = NewSymbol(), Name = "Słownik " + vrpType, Translated = vrpTranslated };
-            vrnDictionary.Id = ClM_Dictionary.SaveDictionary(Open(), vrnDictionary, NewId());
+            vrnDictionary.Id = ClM_Dictionary.SaveDictionary(Open(), vrnDictionary, vrpProgramId == 0 ? NewId() : vrpProgramId);
             return vrnDictionary;
         }
 

@@ -1,6 +1,12 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
+using elmeTia.Dictionary.Dictionary.Entity;
 using elmeTia.Dictionary.Dictionary.Utilities;
 using elmeTia.Dictionary.Dictionary.View;
+using elmeTia.Dictionary.ExtendedOwnField.Entity;
+using elmeTia.Dictionary.ExtendedOwnField.Utilities;
 using elmeTia.Dictionary.ExtendedOwnField.View;
 using Xunit;
 
@@ -9,7 +15,8 @@ using Xunit;
 namespace elmeTia.Dictionary.Tests
 {
     /// <summary>
-    /// The lookups refuse to load, with the presenter's message, until what they list is set.
+    /// The lookups list what their properties choose, and refuse to load, with the presenter's
+    /// message, until it is set.
     /// </summary>
     public class LookUpEditTests
     {
@@ -47,6 +54,33 @@ namespace elmeTia.Dictionary.Tests
             Cl_RecordedMessages vrnMessages = ShowOnForm(new Cl_ExtendedOwnFieldLookUpEdit());
 
             Assert.Equal(new[] { "Należy wybrać typ obiektu pola rozszerzonego" }, vrnMessages.Errors);
+        }
+    
+        [Fact]
+        public void DictionaryLookUpListsActiveValuesOfTheDictionaryChosenByTypeIdBeforeType()
+        {
+            Cl_TestDatabase.Open();
+            int vrnProgramId = Cl_TestDatabase.NewId();
+            ClE_Dictionary vrnColors = Cl_TestDatabase.NewDictionary(DictionaryType.Color, false, vrnProgramId);
+            ClE_Value vrnRed = Cl_TestDatabase.NewValue(vrnColors, "czerwony");
+            Cl_TestDatabase.NewValue(vrnColors, "szary", false);
+            Cl_TestDatabase.NewValue(Cl_TestDatabase.NewDictionary(DictionaryType.Brand, false, vrnProgramId), "Alfa");
+            Cl_DictionaryLookUpEdit vrnEdit = new Cl_DictionaryLookUpEdit { ProgramId = vrnProgramId, DictionaryType = DictionaryType.Brand, DictionaryTypeId = (int)DictionaryType.Color };
+
+            Assert.Empty(ShowOnForm(vrnEdit).Errors);
+            Assert.Equal(new[] { vrnRed.Id }, ((List<ClE_Value>)vrnEdit.Properties.DataSource).Select(v => v.Id));
+        }
+
+        [Fact]
+        public void ExtendedOwnFieldLookUpListsTheFieldsOfItsObjectAndFieldType()
+        {
+            string vrnSql = "INSERT INTO pwp_OwnField (pwp_Pole, pwp_Nazwa, pwp_TypObiektu, pwp_Typ) VALUES (@p0, @p1, @p2, @p3) RETURNING pwp_Id";
+            int vrnTaxId = Convert.ToInt32(Cl_TestDatabase.Execute(vrnSql, "NIP", "NIP", (int)E_ExtendedOwnFieldObjectType.Kontrahent, (int)E_ExtendedOwnFieldType.Text));
+            Cl_TestDatabase.Execute(vrnSql, "OD", "Klient od", (int)E_ExtendedOwnFieldObjectType.Kontrahent, (int)E_ExtendedOwnFieldType.Date);
+            Cl_ExtendedOwnFieldLookUpEdit vrnEdit = new Cl_ExtendedOwnFieldLookUpEdit { ObjectType = E_ExtendedOwnFieldObjectType.Kontrahent, FieldType = E_ExtendedOwnFieldType.Text };
+
+            Assert.Empty(ShowOnForm(vrnEdit).Errors);
+            Assert.Equal(new[] { vrnTaxId }, ((List<ClE_ExtendedOwnField>)vrnEdit.Properties.DataSource).Select(f => f.Id));
         }
     }
 }

@@ -44,5 +44,27 @@ namespace elmeTia.Dictionary.Tests
             ClE_Translation vrnTranslation = ClM_DictionaryValueTranslation.GetValueTranslationList(Cl_TestDatabase.Open(), vrnValue.Id).Single(t => t.LanguageId == vrnEnglish.Id);
             Assert.Equal(new object[] { "Red", vrnSymbol }, new object[] { vrnTranslation.Name, vrnTranslation.Symbol });
         }
+    
+        [Fact]
+        public void ValueFormRefusesAChangedSymbolThatAnotherValueHas()
+        {
+            Cl_TestDatabase.Open();
+            ClE_Dictionary vrnColors = Cl_TestDatabase.NewDictionary(DictionaryType.Color);
+            ClE_Value vrnRed = Cl_TestDatabase.NewValue(vrnColors, "czerwony");
+            ClE_Value vrnGreen = Cl_TestDatabase.NewValue(vrnColors, "zielony");
+            Cl_RecordedMessages vrnMessages = Cl_RecordedMessages.Install();
+
+            using (Frm_ValueSave vrnForm = new Frm_ValueSave(vrnColors, vrnGreen))
+            {
+                vrnForm.Show();
+                Find<TextBox>(vrnForm, "txtSymbol").Text = vrnRed.Symbol;
+                Find<Button>(vrnForm, "btnOk").PerformClick();
+
+                Assert.NotEqual(DialogResult.OK, vrnForm.DialogResult);
+            }
+
+            Assert.Equal(new[] { "Wartość o tym symbolu już istnieje w słowniku." }, vrnMessages.Errors);
+            Assert.NotEqual(vrnRed.Symbol, ClM_Value.GetValue(Cl_TestDatabase.Open(), vrnGreen.Id).Symbol);
+        }
     }
 }

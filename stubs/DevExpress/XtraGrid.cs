@@ -1,6 +1,7 @@
 // Stand-in for the DevExpress grid (GridControl, GridView, GridColumn), built on the Windows
 // Forms DataGridView. It holds only the members that the library calls; DevExpress is not served
 // by any registry here. See README.
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
@@ -20,6 +21,8 @@ namespace DevExpress.XtraGrid
     public class GridControl : DataGridView
     {
         private BaseView vrcMainView;
+        private BindingSource vrcSource;
+        private bool vrcResetting;
 
         public GridControl()
         {
@@ -44,6 +47,50 @@ namespace DevExpress.XtraGrid
             {
                 vrcMainView = value;
                 vrcMainView.GridControl = this;
+            }
+        }
+
+        /// <summary>
+        /// The bound source. The rows show its list, taken anew whenever the list is reset, and
+        /// the current row and the source's position follow each other. (Mono's DataGridView,
+        /// bound to the source itself, moves to the old position of a list that has shrunk.)
+        /// </summary>
+        public new object DataSource
+        {
+            get { return vrcSource; }
+            set
+            {
+                vrcSource = (BindingSource)value;
+                vrcSource.ListChanged += (sender, e) =>
+                {
+                    if (e.ListChangedType == ListChangedType.Reset)
+                    {
+                        vrcResetting = true;
+                        base.DataSource = vrcSource.List;
+                        vrcResetting = false;
+                    }
+                };
+                vrcSource.PositionChanged += (sender, e) => ShowPosition();
+                base.DataSource = vrcSource.List;
+            }
+        }
+
+        private void ShowPosition()
+        {
+            int vrnRow = vrcSource.Position;
+            DataGridViewColumn vrnColumn = Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).FirstOrDefault();
+            if (vrnRow >= 0 && vrnRow < Rows.Count && vrnColumn != null && (CurrentCell == null || CurrentCell.RowIndex != vrnRow))
+            {
+                CurrentCell = Rows[vrnRow].Cells[vrnColumn.Index];
+            }
+        }
+
+        protected override void OnCurrentCellChanged(EventArgs e)
+        {
+            base.OnCurrentCellChanged(e);
+            if (!vrcResetting && vrcSource != null && CurrentCell != null && vrcSource.Position != CurrentCell.RowIndex)
+            {
+                vrcSource.Position = CurrentCell.RowIndex;
             }
         }
 
