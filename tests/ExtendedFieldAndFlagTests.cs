@@ -12,7 +12,7 @@ namespace elmeTia.Dictionary.Tests
 {
     public class ExtendedFieldAndFlagTests
     {
-        private static int NewExtendedField(string vrpField, string vrpName, E_ExtendedOwnFieldObjectType vrpObjectType, E_ExtendedOwnFieldType vrpType)
+        internal static int NewExtendedField(string vrpField, string vrpName, E_ExtendedOwnFieldObjectType vrpObjectType, E_ExtendedOwnFieldType vrpType)
         {
             return Convert.ToInt32(Cl_TestDatabase.Execute(
                 "INSERT INTO pwp_OwnField (pwp_Pole, pwp_Nazwa, pwp_TypObiektu, pwp_Typ) VALUES (@p0, @p1, @p2, @p3) RETURNING pwp_Id",

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -74,9 +73,8 @@ namespace elmeTia.Dictionary.Tests
         [Fact]
         public void ExtendedOwnFieldLookUpListsTheFieldsOfItsObjectAndFieldType()
         {
-            string vrnSql = "INSERT INTO pwp_OwnField (pwp_Pole, pwp_Nazwa, pwp_TypObiektu, pwp_Typ) VALUES (@p0, @p1, @p2, @p3) RETURNING pwp_Id";
-            int vrnTaxId = Convert.ToInt32(Cl_TestDatabase.Execute(vrnSql, "NIP", "NIP", (int)E_ExtendedOwnFieldObjectType.Kontrahent, (int)E_ExtendedOwnFieldType.Text));
-            Cl_TestDatabase.Execute(vrnSql, "OD", "Klient od", (int)E_ExtendedOwnFieldObjectType.Kontrahent, (int)E_ExtendedOwnFieldType.Date);
+            int vrnTaxId = ExtendedFieldAndFlagTests.NewExtendedField("NIP", "NIP", E_ExtendedOwnFieldObjectType.Kontrahent, E_ExtendedOwnFieldType.Text);
+            ExtendedFieldAndFlagTests.NewExtendedField("OD", "Klient od", E_ExtendedOwnFieldObjectType.Kontrahent, E_ExtendedOwnFieldType.Date);
             Cl_ExtendedOwnFieldLookUpEdit vrnEdit = new Cl_ExtendedOwnFieldLookUpEdit { ObjectType = E_ExtendedOwnFieldObjectType.Kontrahent, FieldType = E_ExtendedOwnFieldType.Text };
 
             Assert.Empty(ShowOnForm(vrnEdit).Errors);
