@@ -23,6 +23,9 @@ stop_services() {
   as_postgres "$pg_bin/pg_ctl" -D "$out/pg/data" -m fast stop >/dev/null 2>&1 || true
 }
 
+# psql on the project's database server, as its superuser.
+sql() { psql -h 127.0.0.1 -p "$pg_port" -U postgres -q "$@"; }
+
 # PostgreSQL in its own data folder under out/, loopback only, with db/schema.sql loaded; then
 # the stand-in, which takes SqlClient's calls on $sql_port and hands them to it.
 start_services() {
@@ -34,8 +37,8 @@ start_services() {
   trap stop_services EXIT
   as_postgres "$pg_bin/pg_ctl" -D "$out/pg/data" -l "$out/pg/log" -w \
     -o "-c listen_addresses=127.0.0.1 -p $pg_port -k $out/pg -c fsync=off" start >/dev/null
-  psql -h 127.0.0.1 -p "$pg_port" -U postgres -q -c "CREATE DATABASE elmetia"
-  psql -h 127.0.0.1 -p "$pg_port" -U postgres -d elmetia -q -v ON_ERROR_STOP=1 -f db/schema.sql
+  sql -c "CREATE DATABASE elmetia"
+  sql -d elmetia -v ON_ERROR_STOP=1 -f db/schema.sql
 
   STANDIN_PORT=$sql_port STANDIN_POSTGRES="Host=127.0.0.1;Port=$pg_port;Username=postgres;Database=elmetia" \
     dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServerStandIn.dll >"$out/standin.log" 2>&1 &
@@ -52,7 +55,7 @@ case "${1:-test}" in
     ;;
   example)
     start_services
-    psql -h 127.0.0.1 -p "$pg_port" -U postgres -d elmetia -q -v ON_ERROR_STOP=1 -f db/example.sql
+    sql -d elmetia -v ON_ERROR_STOP=1 -f db/example.sql
     display mono "$root/example/bin/Debug/net48/elmeTia.Dictionary.Example.exe"
     ;;
   *) echo "usage: $0 [test|example]" >&2; exit 2 ;;
