@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Windows.Forms;
-using DevExpress.XtraGrid;
 using elmeTia.Dictionary.Dictionary.Business;
 using elmeTia.Dictionary.Dictionary.Entity;
 using elmeTia.Dictionary.Dictionary.Utilities;
@@ -11,11 +10,6 @@ namespace elmeTia.Dictionary.Tests
 {
     public class DictionaryFormTests
     {
-        private static BindingSource Rows(Control vrpParent, string vrpGrid)
-        {
-            return (BindingSource)ValueFormTests.Find<GridControl>(vrpParent, vrpGrid).DataSource;
-        }
-
         [Fact]
         public void DictionaryListShowsTheProgramsDictionariesAndDeletesTheSelectedOne()
         {
@@ -28,7 +22,7 @@ namespace elmeTia.Dictionary.Tests
             using (Frm_DictionaryList vrnForm = new Frm_DictionaryList(vrnProgramId, DictionaryType.Any))
             {
                 vrnForm.Show();
-                BindingSource vrnRows = Rows(vrnForm, "grcDictionary");
+                BindingSource vrnRows = ValueFormTests.Rows(vrnForm, "grcDictionary");
                 // Listed by type: Color (2) before Brand (3).
                 Assert.Equal(new[] { vrnColors.Id, vrnBrands.Id }, vrnRows.Cast<ClE_Dictionary>().Select(d => d.Id));
 
@@ -53,7 +47,7 @@ namespace elmeTia.Dictionary.Tests
             using (Frm_DictionaryList vrnForm = new Frm_DictionaryList(vrnProgramId, DictionaryType.Color))
             {
                 vrnForm.Show();
-                Cl_Dialogs.WhenShown<Frm_ValueList>(vrnValues => vrnShown = Rows(vrnValues, "grcValue").Cast<ClE_Value>().Select(v => v.Id).ToArray());
+                Cl_Dialogs.WhenShown<Frm_ValueList>(vrnValues => vrnShown = ValueFormTests.Rows(vrnValues, "grcValue").Cast<ClE_Value>().Select(v => v.Id).ToArray());
                 ValueFormTests.Find<Button>(vrnForm, "btnValues").PerformClick();
             }
 

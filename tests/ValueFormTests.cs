@@ -18,6 +18,14 @@ namespace elmeTia.Dictionary.Tests
             return (T)vrpParent.Controls.Find(vrpName, true).Single();
         }
 
+        /// <summary>
+        /// The rows of a grid: the binding source behind it.
+        /// </summary>
+        internal static BindingSource Rows(Control vrpParent, string vrpGrid)
+        {
+            return (BindingSource)Find<GridControl>(vrpParent, vrpGrid).DataSource;
+        }
+
         [Fact]
         public void ValueFormSavesANewValueWithItsTranslation()
         {
@@ -32,8 +40,7 @@ namespace elmeTia.Dictionary.Tests
                 vrnForm.Show();
                 Find<TextBox>(vrnForm, "txtSymbol").Text = vrnSymbol;
                 Find<TextBox>(vrnForm, "txtName").Text = "Czerwony";
-                BindingSource vrnTranslations = (BindingSource)Find<GridControl>(vrnForm, "grcTranslation").DataSource;
-                vrnTranslations.Cast<ClE_Translation>().Single(t => t.LanguageId == vrnEnglish.Id).Name = "Red";
+                Rows(vrnForm, "grcTranslation").Cast<ClE_Translation>().Single(t => t.LanguageId == vrnEnglish.Id).Name = "Red";
                 Find<Button>(vrnForm, "btnOk").PerformClick();
 
                 Assert.Equal(DialogResult.OK, vrnForm.DialogResult);

@@ -25,7 +25,7 @@ namespace elmeTia.Dictionary.Tests
 
         private static BindingSource Rows(Control vrpParent)
         {
-            return (BindingSource)ValueFormTests.Find<GridControl>(vrpParent, "grcValue").DataSource;
+            return ValueFormTests.Rows(vrpParent, "grcValue");
         }
 
         private static int[] Ids(Control vrpParent)
