@@ -1,3 +1,4 @@
+using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -120,6 +121,37 @@ namespace elmeTia.Dictionary.Tests
                 Assert.Equal(new[] { vrnRed.Id }, Ids(vrnForm));
                 Assert.Equal(new[] { "Wartość jest używana i nie może zostać usunięta." }, vrnMessages.Errors);
             }
+        }
+
+        [Fact]
+        public void ValueListShowsTheErrorOfADeleteThatFailsForAnotherReason()
+        {
+            Cl_TestDatabase.Open();
+            ClE_Dictionary vrnColors = Cl_TestDatabase.NewDictionary(DictionaryType.Color);
+            ClE_Value vrnRed = Cl_TestDatabase.NewValue(vrnColors, "czerwony");
+            Cl_RecordedMessages vrnMessages = Cl_RecordedMessages.Install();
+
+            // Another session is assigning the value, and this one waits for its lock only briefly.
+            using (SqlConnection vrnOther = new SqlConnection(Cl_TestDatabase.ConnectionString))
+            using (Form vrnForm = Show(new UC_ValueList(1, vrnColors)))
+            {
+                vrnOther.Open();
+                using (SqlTransaction vrnTransaction = vrnOther.BeginTransaction())
+                {
+                    ClM_Value.SaveDictionaryValue(vrnOther, vrnTransaction, Cl_TestDatabase.NewDictionary(DictionaryType.BrandColor).Id, vrnRed.Id);
+                    Cl_TestDatabase.Execute("SET lock_timeout = 300");
+                    try
+                    {
+                        ValueFormTests.Find<Button>(vrnForm, "btnDelete").PerformClick();
+                    }
+                    finally
+                    {
+                        Cl_TestDatabase.Execute("RESET lock_timeout");
+                    }
+                }
+                Assert.Equal(new[] { vrnRed.Id }, Ids(vrnForm));
+            }
+            Assert.Contains("lock timeout", Assert.Single(vrnMessages.Errors));
         }
 
         [Fact]

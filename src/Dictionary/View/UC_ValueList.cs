@@ -168,9 +168,9 @@ namespace elmeTia.Dictionary.Dictionary.View
             }
             catch (System.Data.SqlClient.SqlException ex)
             {
-                // This error code is mapped to a message saying the entry is still in use; any
-                // other SQL error shows its own text.
-                if (ex.ErrorCode == -2146232060)
+                // Error 547 (a reference constraint conflict) means the entry is still in use;
+                // any other SQL error shows its own text.
+                if (ex.Number == 547)
                 {
                     Cl_Message.Messages.Error(Utilities.Resource.ValueList.ValueList.ValueInUse);
                 }
