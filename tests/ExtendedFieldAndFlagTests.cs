@@ -48,11 +48,13 @@ namespace elmeTia.Dictionary.Tests
             Cl_TestDatabase.Execute("INSERT INTO tb_flg_Object (obj_Id, obj_IdGrupy) VALUES (@p0, @p1)", vrnObjectId, (int)E_FlagGroups.Payments);
             ClM_Flags vrnFlags = new ClM_Flags();
 
-            ClE_Flag[] vrnGroupFlags = vrnFlags.GetFlags(E_FlagGroups.Payments).Where(f => f.Id == vrnUrgent || f.Id == vrnPaid).ToArray();
-            Assert.Equal(new[] { "Pilne 3 2 True", "Zapłacone 5 2 False" }, vrnGroupFlags.Select(f => f.Title + " " + f.Number + " " + f.GroupId + " " + f.Default));
+            Func<ClE_Flag, string> vrnDescribe = f => f.Title + " " + f.Number + " " + f.GroupId + " " + f.Default;
+            string[] vrnGroupFlags = { "Pilne 3 2 True", "Zapłacone 5 2 False" };
+            Assert.Equal(vrnGroupFlags, vrnFlags.GetFlags(E_FlagGroups.Payments).Where(f => f.Id == vrnUrgent || f.Id == vrnPaid).Select(vrnDescribe));
+            Assert.Equal(vrnGroupFlags, vrnFlags.GetFlags(Cl_TestDatabase.ConnectionString, E_FlagGroups.Payments).Where(f => f.Id == vrnUrgent || f.Id == vrnPaid).Select(vrnDescribe));
 
             Assert.True(vrnFlags.ChangeFlag(vrnObjectId, vrnUrgent, "pilne"));
-            Assert.Equal(new[] { vrnUrgent }, vrnFlags.GetObjectFlags(vrnObjectId, E_FlagGroups.Payments).Select(f => f.Id));
+            Assert.Equal(new[] { vrnUrgent + " Pilne 3 2 True" }, vrnFlags.GetObjectFlags(vrnObjectId, E_FlagGroups.Payments).Select(f => f.Id + " " + vrnDescribe(f)));
             Assert.False(vrnFlags.ChangeFlag(Cl_TestDatabase.ConnectionString, vrnObjectId, vrnUrgent));
             Assert.Equal("Nie udało się załadować wskazanego obiektu.",
                 Assert.Throws<InvalidOperationException>(() => vrnFlags.ChangeFlag(Cl_TestDatabase.NewId(), vrnPaid)).Message);
