@@ -67,7 +67,7 @@ namespace elmeTia.Dictionary.ExtendedOwnField.Manager
          E_ExtendedOwnFieldObjectType vrpOwnFieldObjectType, E_ExtendedOwnFieldType vrpOwnFieldType = E_ExtendedOwnFieldType.Any)
       {
          var mflRetVal = new List<ClE_ExtendedOwnField>();
-         ClE_ExtendedOwnField mflRetLink = null;
+         ClE_ExtendedOwnField mflRetField = null;
 
          // The caller owns the connection and must have it open; the command is not disposed.
          var mflCmd = new SqlCommand("sp_dic_ExtendedFieldLoad") { CommandType = CommandType.StoredProcedure };
@@ -90,41 +90,41 @@ namespace elmeTia.Dictionary.ExtendedOwnField.Manager
          {
             while (mflSqlReader.Read())
             {
-               mflRetLink = new ClE_ExtendedOwnField();
+               mflRetField = new ClE_ExtendedOwnField();
 
                // A NULL column leaves the property at its default value.
                if (mflSqlReader["pwp_Id"] != DBNull.Value)
                {
-                  mflRetLink.Id = Convert.ToInt32(mflSqlReader["pwp_Id"]);
+                  mflRetField.Id = Convert.ToInt32(mflSqlReader["pwp_Id"]);
                }
 
                if (mflSqlReader["pwp_Pole"] != DBNull.Value)
                {
-                  mflRetLink.FieldName = Convert.ToString(mflSqlReader["pwp_Pole"]);
+                  mflRetField.FieldName = Convert.ToString(mflSqlReader["pwp_Pole"]);
                }
 
                if (mflSqlReader["pwp_Nazwa"] != DBNull.Value)
                {
-                  mflRetLink.Name = Convert.ToString(mflSqlReader["pwp_Nazwa"]);
+                  mflRetField.Name = Convert.ToString(mflSqlReader["pwp_Nazwa"]);
                }
 
                if (mflSqlReader["pwp_Wymagane"] != DBNull.Value)
                {
-                  mflRetLink.IsRequred = Convert.ToBoolean(mflSqlReader["pwp_Wymagane"]);
+                  mflRetField.IsRequred = Convert.ToBoolean(mflSqlReader["pwp_Wymagane"]);
                }
 
                if (mflSqlReader["pwp_TypObiektu"] != DBNull.Value)
                {
-                  mflRetLink.ObjectType = Convert.ToInt32(mflSqlReader["pwp_TypObiektu"]);
+                  mflRetField.ObjectType = Convert.ToInt32(mflSqlReader["pwp_TypObiektu"]);
                }
 
                if (mflSqlReader["pwp_Typ"] != DBNull.Value)
                {
-                  mflRetLink.Type = Convert.ToInt32(mflSqlReader["pwp_Typ"]);
+                  mflRetField.Type = Convert.ToInt32(mflSqlReader["pwp_Typ"]);
                }
 
                
-               mflRetVal.Add(mflRetLink);
+               mflRetVal.Add(mflRetField);
             }
 
             mflSqlReader.Close();
@@ -152,9 +152,6 @@ namespace elmeTia.Dictionary.ExtendedOwnField.Manager
       /// <param name="vrpExtendedField"></param>
       public object ExtendedFieldValueGet(string vrpConnectionString, int vrpId, ClE_ExtendedOwnField vrpExtendedField)
       {
-         // The result comes from ExecuteScalar, not from this list.
-         var mflRetVal = new List<ClE_ExtendedOwnField>();
-
          using (var mflConnection = new SqlConnection(vrpConnectionString))
          {
             using (var mflCommand = new SqlCommand("sp_dic_ExtendedFieldValueLoad"))
@@ -181,9 +178,7 @@ namespace elmeTia.Dictionary.ExtendedOwnField.Manager
 
                // Returns the first column of the first row, null when there are no rows, or DBNull
                // when the stored value is NULL.
-               var mflRetValue = mflCommand.ExecuteScalar();
-
-               return mflRetValue;
+               return mflCommand.ExecuteScalar();
             }
          }
       }
@@ -196,8 +191,6 @@ namespace elmeTia.Dictionary.ExtendedOwnField.Manager
       /// <param name="vrpExtendedField"></param>
       public object ExtendedFieldValueGet(SqlConnection vrpConnection, int vrpId, ClE_ExtendedOwnField vrpExtendedField)
       {
-         var mflRetVal = new List<ClE_ExtendedOwnField>();
-
          using (var mflCommand = new SqlCommand("sp_dic_ExtendedFieldValueLoad"))
          {
             mflCommand.CommandType = CommandType.StoredProcedure;
@@ -217,9 +210,7 @@ namespace elmeTia.Dictionary.ExtendedOwnField.Manager
             mflCommand.Parameters.Add(mflPrObType);
             mflCommand.Parameters.Add(mflPrFieldName);
 
-            var mflRetValue = mflCommand.ExecuteScalar();
-
-            return mflRetValue;
+            return mflCommand.ExecuteScalar();
          }
       }
    }
