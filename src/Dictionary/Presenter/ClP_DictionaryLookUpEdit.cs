@@ -17,7 +17,7 @@ namespace elmeTia.Dictionary.Dictionary.Presenter
         #region Konstruktor
 
         public ClP_DictionaryLookUpEdit(I_DictionaryLookUpEdit vrpView)
-            : base((I_BaseList<ClE_Value>)vrpView)
+            : base(vrpView)
         {
             // The dropdown shows one column, the entry name.
             base.AddColumn(base.GetProperty(e => e.Name), "Wartość");

@@ -36,17 +36,17 @@ namespace elmeTia.Dictionary.Dictionary.Presenter
         /// </summary>
         public bool CheckDictionarySymbol(string vrpSymbol)
         {
-            bool vrpResult = false;
+            bool vrnResult = false;
             if (Cl_Connection.Connection != null)
             {
                 // The current Id goes with the symbol, so the list's own record can be told apart
                 // from others of the same type.
-                vrpResult = ClM_Dictionary.CheckDictionarySymbol(Cl_Connection.Connection, 
+                vrnResult = ClM_Dictionary.CheckDictionarySymbol(Cl_Connection.Connection, 
                                                                  this.vrcView.Dictionary.Id, 
                                                                  this.vrcView.Dictionary.Type,
                                                                  vrpSymbol);
             }
-            return vrpResult;
+            return vrnResult;
         }
     }
 }
