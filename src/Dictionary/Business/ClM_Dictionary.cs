@@ -445,7 +445,7 @@ namespace elmeTia.Dictionary.Dictionary.Business
 			// after execution. For an insert, the new id comes back this way.
 			tempDictionaryIdParameter.Direction = ParameterDirection.InputOutput;
 
-			// The Size values limit what is sent. SqlClient trunquietly shortens longer input
+			// The Size values limit what is sent. SqlClient quietly truncates longer input
 			// strings to 30, 100 and 255 characters instead of raising an error.
 			SqlParameter tempDictionarySymbolParameter = new SqlParameter("@xd_symbol", SqlDbType.VarChar, 30);
 			tempDictionarySymbolParameter.Direction = ParameterDirection.Input;
