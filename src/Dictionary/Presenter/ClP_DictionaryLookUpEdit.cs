@@ -1,4 +1,3 @@
-using elmeTia.Controls.BaseForms.Interface;
 using elmeTia.Controls.BaseLookUp.Presenter;
 using elmeTia.Dictionary.Dictionary.Business;
 using elmeTia.Dictionary.Dictionary.Interface;
